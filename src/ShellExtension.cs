@@ -10,6 +10,12 @@ namespace SharpArchiver
     {
         public ShellExtension() { }
 
+        [System.STAThread]
+        static void Main(string[] args)
+        {
+            new ShellExtension().ShellContextMenu(args);
+        }
+
         /// <summary>
         /// args[0] selects the command and args[1..] are paths; an unknown command does nothing,
         /// and an empty array throws.
