@@ -56,7 +56,7 @@ namespace SharpArchiver
             else if (args[0] == "c")
             {
                 ProgressForm CF = new ProgressForm(true, false, null);
-                List<string> to_extract = new List<string>();
+                List<string> to_add = new List<string>();
                 for (int i = 1; i <= args.Length - 1; i++)
                 {
                     if (Directory.Exists(args[i]))
@@ -65,16 +65,16 @@ namespace SharpArchiver
                         // Folders contribute every file beneath them; empty folders add no
                         // entries.
                         foreach (var file in d.GetFiles("*.*", SearchOption.AllDirectories))
-                            to_extract.Add(file.FullName);
+                            to_add.Add(file.FullName);
                     }
                     else
-                        to_extract.Add(args[i]);
+                        to_add.Add(args[i]);
                 }
                 CF.Show();
                 // The zip goes beside the first argument and is named after it, e.g.
                 // C:\Docs\report.txt gives C:\Docs\report.zip; with "Relative", paths are stored
                 // against that item's folder.
-                CF.Add(Utils.ExtractFilePath(args[1]) + "\\" + Path.GetFileNameWithoutExtension(args[1]) + ".zip", to_extract.ToArray(), 8, "", true, "Relative", Path.GetDirectoryName(args[1]));
+                CF.Add(Utils.ExtractFilePath(args[1]) + "\\" + Path.GetFileNameWithoutExtension(args[1]) + ".zip", to_add.ToArray(), 8, "", true, "Relative", Path.GetDirectoryName(args[1]));
             }
             else if (args[0] == "enc")
             {
